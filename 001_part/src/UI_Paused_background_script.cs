@@ -1,0 +1,26 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class UI_Paused_background_script : MonoBehaviour
+{
+    private Vector2 scaleOnRatio = new Vector2(0.42f, 0.39f);
+
+    private Transform myTrans;
+
+    private float widthHeightRatio;
+
+    public virtual void Start()
+    {
+        myTrans = transform;
+        SetScale();
+    }
+
+    public virtual void SetScale()
+    {
+        widthHeightRatio = UnityBuiltins.parseFloat(Screen.width) / Screen.height;
+        myTrans.localScale = new Vector3(scaleOnRatio.x / widthHeightRatio, scaleOnRatio.y, 1);
+    }
+}

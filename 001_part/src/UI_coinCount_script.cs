@@ -1,0 +1,14 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityScript.Lang;
+
+[Serializable]
+public class UI_coinCount_script : MonoBehaviour
+{
+    public virtual void Update()
+    {
+        GetComponent<Text>().text = coinCount.coinsDelay.ToString();
+    }
+}

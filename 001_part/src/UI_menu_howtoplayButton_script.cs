@@ -1,0 +1,51 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class UI_menu_howtoplayButton_script : MonoBehaviour {
+	private Vector2 scaleOnRatio;
+	private Transform myTrans;
+	private float widthHeightRatio;
+	public Texture2D altTexture;
+	public Texture2D defaultTexture;
+	public GameObject mainMenu;
+	public GameObject howtoplay;
+
+	public UI_menu_howtoplayButton_script() {
+		scaleOnRatio = new Vector2(0.166f, 0.035f);
+    }
+
+	public virtual void Start() {
+		myTrans = transform;
+		SetScale();
+		defaultTexture = (Texture2D)GetComponent<GUITexture>().texture;
+    }
+
+	public virtual void SetScale() {
+		widthHeightRatio = UnityBuiltins.parseFloat(Screen.width) / Screen.height;
+		myTrans.localScale = new Vector3(scaleOnRatio.x / widthHeightRatio, scaleOnRatio.y, 1);
+    }
+
+	/// <summary>
+	/// The texture swaps on press. Releasing over the button opens How to Play, and any release
+	/// restores the default texture.
+	/// </summary>
+	public virtual void Update() {
+		int i= 0;
+		Touch[] touches= Input.touches;
+		for(int touchCount = touches.Length; i< touchCount; i++) {
+			if(touches[i].phase == TouchPhase.Began && GetComponent<GUITexture>().HitTest(touches[i].position)) GetComponent<GUITexture>().texture = altTexture;
+			if(touches[i].phase == TouchPhase.Ended){
+				GetComponent<GUITexture>().texture = defaultTexture;
+				if(GetComponent<GUITexture>().HitTest(touches[i].position)) {
+					mainMenu.SetActive(false);
+					howtoplay.SetActive(true);
+				}
+			}
+		}
+	}
+
+	public virtual void Main() {
+		
+	}
+}
