@@ -60,6 +60,9 @@ public static partial class Scenes
         load.gamePlay = GamePlay;
         load.mainMenu = MainMenu;
         load.loadingPanel = bar.gameObject;
+        var music = Obj("music");
+        music.AddComponent<AudioSource>().Play();
+        music.AddComponent<dontDestroy_script>();
     }
 
     // Shared objects of the main menu that several parts of the scene wire to.

@@ -20,6 +20,12 @@ public class gameOverCheck : UnityEngine.MonoBehaviour
 	
 	public UnityEngine.GameObject[] squadSkins;
 	
+	// The address CheckForInternet opens; the name prompt shows only when it answers.
+	public string internetCheckUrl = "http://www.dreamlo.com";
+	
+	// The text typed into namePanel's input field.
+	public UnityEngine.UI.Text nameText;
+	
 	public gameOverCheck()
 	{
 		
@@ -121,6 +127,13 @@ public class gameOverCheck : UnityEngine.MonoBehaviour
 		}
 	}
 	
+	// namePanel's OK button: stores the typed name, which highScore sends to the leaderboard.
+	public virtual void  saveName()
+	{
+		UnityEngine.PlayerPrefs.SetString("name", nameText.text);
+		namePanel.SetActive(false);
+	}
+	
 	public virtual void  destroyBubbleSkin()
 	{
 		UnityEngine.Object.Destroy(equippedBubbleSkin);
@@ -138,7 +151,7 @@ public class gameOverCheck : UnityEngine.MonoBehaviour
 		{
 			client = new System.Net.WebClient();
 			 
-			stream = client.OpenRead("http://www.dreamlo.com");
+			stream = client.OpenRead(internetCheckUrl);
 			return true;
 		}
 		catch (System.Exception)

@@ -57,8 +57,8 @@ public class social : MonoBehaviour
 
     void Update() {
 
-        // fbLogin passes no callback, so a pending FBLoginFix flag is polled here. It is cleared
-        // after one pass so the block runs once per login.
+        // fbLogin's callback sets the FBLoginFix flag when the login answers; it is polled here
+        // and cleared after one pass so the block runs once per login.
         if (PlayerPrefs.GetInt("FBLoginFix") == 1 && FB.IsInitialized && FB.IsLoggedIn) {
             // The FBInitialLogIn key makes the starter bonus one-time: 1 vs, 900 coins, 15
             // diamonds, 30 gorillas. The key also stops the alternating prompt in
@@ -109,7 +109,7 @@ public class social : MonoBehaviour
     public void fbLogin() {
         
         // Asks for the friends and publish permissions that the score query and score POST use.
-        FB.Login("public_profile, user_friends, publish_actions",null);
+        FB.Login("public_profile, user_friends, publish_actions", delegate(FBResult result) { PlayerPrefs.SetInt("FBLoginFix" , 1); });
 
 
     }

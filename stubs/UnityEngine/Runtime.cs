@@ -58,6 +58,13 @@ namespace UnityEngine
         object waitingFor;
         float resumeAt;
         internal bool atEndOfFrame;
+        int yieldedFrame = -1;
+        bool yieldedAtEnd;
+
+        // A yield is never resumed in the pass that made it: null waits for the next frame, and
+        // WaitForEndOfFrame for the end of this frame (or the next, when yielded at the end).
+        internal bool Ready(bool endPass) =>
+            Time.frameCount > yieldedFrame || (endPass && !yieldedAtEnd);
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
 
@@ -92,6 +99,8 @@ namespace UnityEngine
                 object y = top.Current;
                 if (y is IEnumerator nested) { stack.Push(nested); continue; }
                 waitingFor = y;
+                yieldedFrame = Time.frameCount;
+                yieldedAtEnd = Scene.inEndOfFrame;
                 atEndOfFrame = y is WaitForEndOfFrame;
                 if (y is WaitForSeconds w) resumeAt = Time.time + w.seconds;
                 return;
@@ -204,6 +213,7 @@ namespace UnityEngine
         internal static int current = -1;
         internal static int? pendingLoad;
         internal static bool building;
+        internal static bool inEndOfFrame;
         internal static float levelLoadTime;
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
@@ -271,16 +281,18 @@ namespace UnityEngine
 
         static void RunCoroutines(bool endOfFrame)
         {
+            inEndOfFrame = endOfFrame;
             foreach (var mb in objects.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
                 foreach (var co in mb.coroutines.ToList())
                 {
-                    if (co.done || co.atEndOfFrame != endOfFrame || co.Waiting()) continue;
+                    if (co.done || co.atEndOfFrame != endOfFrame || !co.Ready(endOfFrame) || co.Waiting()) continue;
                     if (mb.destroyed || !mb.gameObject.activeInHierarchy) continue;
                     co.atEndOfFrame = false;
                     co.Advance();
                 }
             foreach (var mb in objects.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()))
                 mb.coroutines.RemoveAll(c => c.done);
+            inEndOfFrame = false;
         }
 
         // An asynchronous load reports progress over a few frames, then loads (as Unity, whose
@@ -419,7 +431,11 @@ namespace UnityEngine
         public static void Reset()
         {
             Resetting?.Invoke();
-            foreach (GameObject g in Scene.objects.ToList()) g.destroyed = true;
+            foreach (GameObject g in Scene.objects.ToList())
+            {
+                g.destroyed = true;
+                foreach (Component c in g.components) c.destroyed = true;
+            }
             Scene.objects.Clear(); Scene.destroyQueue.Clear(); Scene.names.Clear(); Scene.builders.Clear();
             Scene.asyncLoads.Clear(); Scene.errors.Clear(); Scene.current = -1; Scene.pendingLoad = null;
             Scene.levelLoadTime = 0;
