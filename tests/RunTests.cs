@@ -245,6 +245,7 @@ public class RunTests : GameTest
         Assert.Equal(new[] { "3", "2", "1", "GO" }, shown.Where(t => t.Trim() != "").Distinct());
         Host.Run(1);
         Assert.True(runner.transform.position.z > z + 10);
+        System.IO.File.AppendAllText("/tmp/scr/dbg", " after continue " + Alfred_Control_Script.pillsCollected + " " + Host.Objects.Count(g => g.GetComponent<Alfred_Control_Script>() != null));
 
         // The second continue costs 2; with none the need-more dialog opens and the timer runs out.
         Crash();
@@ -252,6 +253,7 @@ public class RunTests : GameTest
         Assert.True(Scenes.NeedMorePanel.activeSelf);
         Host.Step();
         Assert.StartsWith("You need 2 more Diamonds", Text("needMore_text"));
+        System.IO.File.AppendAllText("/tmp/scr/dbg", " needmore " + Alfred_Control_Script.pillsCollected);
         Host.Run(3.1f);
         Assert.Equal(Scenes.MainMenu, Application.loadedLevelName);
         Assert.Equal(1, PlayerPrefs.GetInt("gameOver"));
