@@ -54,7 +54,6 @@ public static partial class Scenes
         sp.box = Prefab("box", null, Collide(Obj("powerUp"), "zipline", typeof(powerUp_Script)));
         sp.drinks = Enumerable.Range(0, 3).Select(i => Prefab("drink_" + i, null,
             Collide(Obj("creamSoda"), "creamSoda", typeof(creamSoda_Script)))).ToArray();
-        foreach (var d in sp.drinks) d.transform.position = new Vector3(0, 1, 0);
         var nurse = Collide(Obj("nurse"), "nurse", typeof(Animator), typeof(Nastasia_Control_Script));
         var doc = Prefab("doc", null, Collide(Obj("docCollider"), "docCollider"));
         doc.AddComponent<Animator>();
@@ -126,6 +125,7 @@ public static partial class Scenes
         var countdown = Ui<Image>("diamondTimer", DiamondPanel).gameObject.AddComponent<UI_diamondTimer_script>();
         countdown.gameOver = MainMenu;
         BuildKeepGoingCounters(DiamondPanel);
+        // Once a continue is paid for, the panel closes and its timer is reset for the next crash.
         KeepGoingButton = Button("keepGoing_button", DiamondPanel, () =>
         {
             keep.UseDiamond();
@@ -310,7 +310,7 @@ public class RunnerStates : MonoBehaviour
             now.normalizedTime >= 0.9f ? "Run" : null;
         if (to == null || now.IsName(to)) return;
         if (to == "Zipline") anim.stateLength = 10;
-        // A clip ends by fading into the next over its last tenth.
-        anim.CrossFade(to, to == "Zipline" ? 0 : 0.1f);
+        // A clip that has played out fades into running over what is left of it, within its length.
+        anim.CrossFade(to, to == "Run" ? Mathf.Clamp(1 - now.normalizedTime, 0, 0.1f) : to == "Zipline" ? 0 : 0.1f);
     }
 }

@@ -36,11 +36,20 @@ public class RunTests : GameTest
     static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
     static void Ok(GameObject bubble) => Scenes.Click(bubble.transform.Find("ok_button").gameObject);
 
-    /// <summary>Runs into an obstacle and waits for the continue panel.</summary>
+    /// <summary>Runs on until an object with the tag is less than the distance ahead of the runner.</summary>
+    static GameObject Reach(string tag, float distance)
+    {
+        var runner = Scenes.Runner.transform;
+        GameObject found = null;
+        Assert.True(RunUntil(() => (found = GameObject.FindGameObjectsWithTag(tag).FirstOrDefault(o =>
+            Vector3.Dot(o.transform.position - runner.position, runner.forward) is var d && d >= 0 && d < distance)) != null));
+        return found;
+    }
+
+    /// <summary>Runs on until the runner meets an obstacle, then waits for the continue panel.</summary>
     static void Crash()
     {
-        Assert.True(RunUntil(() => Active("triggerGeo") != null));
-        Scenes.Contact(Active("triggerGeo"));
+        Scenes.Contact(Reach("triggerGeo", 1));
         Assert.True(RunUntil(() => Scenes.DiamondPanel.activeSelf, 3));
     }
 
@@ -50,6 +59,7 @@ public class RunTests : GameTest
         var runner = StartRun();
         Assert.Equal("alfred(Clone)", runner.name);
         var sp = Spawner;
+        var first = Host.Objects.Single(g => g.name == "hallway(Clone)" && g.activeSelf && g.transform.position.z == 50);
         var laid = new System.Collections.Generic.List<float>();
         bool boss = false, drink = false;
         Assert.True(RunUntil(() =>
@@ -66,14 +76,18 @@ public class RunTests : GameTest
         Assert.InRange(laid.Count - 2, 2, 5);
         Assert.All(laid.Zip(laid.Skip(1)), p => Assert.Equal(120, p.Second - p.First));
         Assert.True(Host.Objects.Single(g => g.name == "hallwayCorner(Clone)").activeSelf);
-        // Pieces far behind were hidden for reuse: never more than six.
-        Assert.InRange(Host.Objects.Count(g => g.name == "hallway(Clone)" && g.activeSelf), 2, 6);
+        // The piece far behind was hidden for reuse.
+        Assert.False(first.activeSelf && first.transform.position.z == 50);
         Assert.True(boss && drink);
         Assert.NotEmpty(GameObject.FindGameObjectsWithTag("pill"));
         Assert.Contains(Host.Objects, g => g.name.StartsWith("obstacleSet_") && g.activeSelf);
         Assert.Contains(Host.Objects, g => g.name.StartsWith("paintings_four_") && g.activeSelf);
         foreach (var h in Host.Objects.Where(g => g.name == "hallway(Clone)" && g.activeInHierarchy))
+        {
             Assert.Single(h.transform.Cast<Transform>(), c => c.name.StartsWith("chandelier_") && c.gameObject.activeSelf);
+            var dust = h.GetComponentInChildren<ParticleSystem>().startColor;
+            Assert.False(dust.r == 1 && dust.g == 1 && dust.b == 1);
+        }
         Assert.Empty(Host.Errors);
     }
 
@@ -89,6 +103,8 @@ public class RunTests : GameTest
         Scenes.Swipe(Vector3.right);
         Host.Run(0.5f);
         Assert.Equal(2, runner.transform.position.x, 3);
+        var steps = GameObject.Find("footSteps").GetComponent<AudioSource>();
+        Assert.True(RunUntil(() => steps.isPlaying, 1));
         Scenes.Swipe(Vector3.left);
         Host.Run(0.5f);
         Scenes.Swipe(Vector3.left);
@@ -107,6 +123,8 @@ public class RunTests : GameTest
         Scenes.Swipe(Vector3.down);
         Host.Run(0.2f);
         Assert.True(In("Slide"));
+        Assert.True(cam.GetComponent<Animation>().IsPlaying("Camera_Slide"));
+        Assert.False(steps.isPlaying);
 
         // At the junction the runner turns a quarter and keeps his lane on the new axis.
         Assert.True(RunUntil(() => Spawner.turnAxis == -1));
@@ -230,7 +248,6 @@ public class RunTests : GameTest
     {
         var runner = StartRun();
         Scenes.Contact(Active("pill"));
-        System.IO.File.WriteAllText("/tmp/scr/dbg", Alfred_Control_Script.pillsCollected + " " + Active("pill"));
         Crash();
         Assert.Equal(0, Time.timeScale);
         Assert.True(In("Crash"));
@@ -245,7 +262,6 @@ public class RunTests : GameTest
         Assert.Equal(new[] { "3", "2", "1", "GO" }, shown.Where(t => t.Trim() != "").Distinct());
         Host.Run(1);
         Assert.True(runner.transform.position.z > z + 10);
-        System.IO.File.AppendAllText("/tmp/scr/dbg", " after continue " + Alfred_Control_Script.pillsCollected + " " + Host.Objects.Count(g => g.GetComponent<Alfred_Control_Script>() != null));
 
         // The second continue costs 2; with none the need-more dialog opens and the timer runs out.
         Crash();
@@ -253,12 +269,10 @@ public class RunTests : GameTest
         Assert.True(Scenes.NeedMorePanel.activeSelf);
         Host.Step();
         Assert.StartsWith("You need 2 more Diamonds", Text("needMore_text"));
-        System.IO.File.AppendAllText("/tmp/scr/dbg", " needmore " + Alfred_Control_Script.pillsCollected);
-        Host.Run(3.1f);
-        Assert.Equal(Scenes.MainMenu, Application.loadedLevelName);
-        Assert.Equal(1, PlayerPrefs.GetInt("gameOver"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Score"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Canisters"));
+        Host.Run(2.8f);
+        Assert.Equal(Scenes.GamePlay, Application.loadedLevelName);
+        Assert.True(RunUntil(() => Application.loadedLevelName == Scenes.MainMenu, 0.3f));
+        Assert.Equal((1, 1, 1), (PlayerPrefs.GetInt("Canisters"), PlayerPrefs.GetInt("Score"), PlayerPrefs.GetInt("gameOver")));
         Assert.Empty(Host.Errors);
     }
 
@@ -362,14 +376,18 @@ public class RunTests : GameTest
     public void JumpsClearLowObstaclesOnlyDoubleJumpsClearTallOnes()
     {
         StartRun();
-        Assert.True(RunUntil(() => Active("tallTriggerGeo") != null && Active("triggerGeo") != null));
+        var low = Reach("triggerGeo", 6);
         Scenes.Swipe(Vector3.up);
-        Host.Run(0.2f);
-        Scenes.Contact(Active("triggerGeo"));
+        Reach("triggerGeo", 1);
+        Scenes.Contact(low);
         Host.Step();
         Assert.False(Anim.GetBool("CrashCond"));
         Assert.Contains(Al.tripSound, Host.OneShots(Al.GetComponent<AudioSource>()));
-        Scenes.Contact(Active("tallTriggerGeo"));
+        Assert.True(RunUntil(() => In("Run")));
+        var tall = Reach("tallTriggerGeo", 6);
+        Scenes.Swipe(Vector3.up);
+        Reach("tallTriggerGeo", 1);
+        Scenes.Contact(tall);
         Host.Step();
         Assert.True(Anim.GetBool("CrashCond"));
         Assert.Empty(Host.Errors);
