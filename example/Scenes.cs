@@ -1,4 +1,3 @@
-// TEMPORARY NOTE FOR HELPERS (the lead removes it): the "common context and rules" your prompt refers to were left out of it by mistake; read /work/HELPERS_COMMON_CONTEXT.md NOW and follow it (notably: do not commit; tests small; mend in fewest lines).
 // The host example's scenes: what the Unity editor's scene files would hold, built from blank
 // placeholder objects named and tagged as the scripts look them up, with the Inspector fields
 // wired. Build order: the loading scene (0), the main menu with the game-over screen and shop (1),

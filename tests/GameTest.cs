@@ -1,4 +1,3 @@
-// TEMPORARY NOTE FOR HELPERS (the lead removes it): the "common context and rules" your prompt refers to were left out of it by mistake; read /work/HELPERS_COMMON_CONTEXT.md NOW and follow it (notably: do not commit; tests small; mend in fewest lines).
 // Every test starts from a cleared engine (objects, scenes, time, input, PlayerPrefs and the
 // stand-ins' state) with the host example's scenes registered. The engine stand-in is static, so
 // tests run one at a time.
