@@ -1,5 +1,6 @@
 // The main menu's shop part: the currency counters, the shop (squad-select screen, gorilla, coin and
 // diamond packs with their price labels, the "need more" dialog) and the pawn shop with its witch.
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -11,13 +12,8 @@ public static partial class Scenes
     public static shop_purchase_script Shop;
     public static pawnShop_sell_script PawnShop;
 
-    static readonly string[] squadSkinNames = {
-        "alfred_squad", "alfred_villager_squad", "alfred_fisherman_squad", "alfred_golfer_squad", "alfred_hawaiian_squad",
-        "Lulu_squad", "Lulu_green_squad", "Lulu_blue_squad", "Lulu_orange_squad", "Lulu_pink_squad",
-        "skateboarder_squad", "skateboarder_black_squad", "skateboarder_blue_squad", "skateboarder_red_squad", "skateboarder_green_squad",
-        "VS_original_squad", "VS_blue_squad", "VS_green_squad", "VS_pink_squad", "VS_yellow_squad",
-        "Igor_original_squad", "Igor_prom_squad", "Igor_sailor_squad", "Igor_baseball_squad", "Igor_clownBlue_squad", "Igor_clownBrown_squad",
-        "Bolts_original_squad", "Bolts_blue_squad", "Bolts_red_squad", "Bolts_mohawk_squad", "Bolts_ninja_squad" };
+    // The squad-select models are the character prefabs' "_squad" versions, in the same order.
+    static string[] squadSkinNames => CharacterNames.Select(n => n + "_squad").ToArray();
 
     // The squad-select screen's models (one shown at a time) and the shown one's index.
     static GameObject[] squadModels;
