@@ -55,7 +55,7 @@ public class StartTests : GameTest
         Assert.NotNull(music);
         Host.LoadScene(0);
         Host.Step();
-        Assert.Single(Host.Objects.Where(g => g.name == "music"));
+        Assert.Single(Host.Objects, g => g.name == "music");
         Assert.True(music == GameObject.Find("music"));
     }
 

@@ -7,8 +7,8 @@ public class TouchTests : GameTest
 {
     static Vector2 Centre(GameObject go)
     {
-        var r = go.GetComponent<GUITexture>().GetScreenRect();
-        return new Vector2(r.x + r.width / 2, r.y + r.height / 2);
+        var p = go.transform.position;
+        return new Vector2(p.x * Screen.width, p.y * Screen.height);
     }
 
     static void Finger(TouchPhase phase, Vector2 at)

@@ -20,7 +20,6 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool loop;
-        public bool mute;
         internal bool paused;
         internal List<AudioClip> oneShots = new List<AudioClip>();
         public bool isPlaying { get; private set; }
@@ -63,15 +62,13 @@ namespace UnityEngine
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Vector2 pivot { get; private set; }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) =>
-            new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture?.name };
+            new Sprite { texture = texture, rect = rect, name = texture?.name };
     }
 
     public class Material : Object
     {
         public Texture mainTexture;
-        public Color color = Color.white;
     }
 
     public class Renderer : Component
@@ -83,9 +80,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
-        public float fieldOfView = 60f;
-        public static Camera main => GameObject.FindGameObjectWithTag("MainCamera")?.GetComponent<Camera>();
     }
 
     public class ParticleSystem : Component
@@ -117,29 +111,21 @@ namespace UnityEngine
     public class GUITexture : Behaviour
     {
         public Texture texture;
-        public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-        public Rect pixelInset;
 
         // The screen rectangle: the transform's position is the centre in viewport units, its
-        // scale the size as a share of the screen, and pixelInset adds pixels.
-        public Rect GetScreenRect()
+        // scale the size as a share of the screen.
+        public bool HitTest(Vector3 screenPosition)
         {
             Vector3 p = transform.position, s = transform.localScale;
             float w = Screen.width, h = Screen.height;
-            return new Rect(p.x * w - s.x * w / 2 + pixelInset.x, p.y * h - s.y * h / 2 + pixelInset.y,
-                s.x * w + pixelInset.width, s.y * h + pixelInset.height);
+            return enabled && gameObject.activeInHierarchy &&
+                new Rect(p.x * w - s.x * w / 2, p.y * h - s.y * h / 2, s.x * w, s.y * h).Contains(screenPosition);
         }
-
-        public bool HitTest(Vector3 screenPosition, Camera camera = null) =>
-            enabled && gameObject.activeInHierarchy && GetScreenRect().Contains(screenPosition);
     }
 
     public class GUIText : Behaviour
     {
         public string text = "";
-        public int fontSize;
-        public Color color = Color.white;
-        public Vector2 pixelOffset;
     }
 
     public class WWW

@@ -23,20 +23,11 @@ namespace UnityEngine
             return co;
         }
         public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
-        public Coroutine StartCoroutine(string methodName) => (Coroutine)Scene.Send(this, methodName, null, true);
-        public void StopCoroutine(Coroutine co) { if (co != null) co.done = true; }
         public void StopAllCoroutines()
         {
             foreach (var co in coroutines) co.done = true;
             coroutines.Clear();
         }
-        public void Invoke(string methodName, float time) => StartCoroutine(InvokeLater(methodName, time));
-        IEnumerator InvokeLater(string methodName, float time)
-        {
-            yield return new WaitForSeconds(time);
-            Scene.Send(this, methodName);
-        }
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class YieldInstruction { }
@@ -112,7 +103,6 @@ namespace UnityEngine
         internal int framesLeft = 3;
         public bool isDone { get; internal set; }
         public float progress { get; internal set; }
-        public bool allowSceneActivation = true;
     }
 
     public static class Time
@@ -120,7 +110,6 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
         public static float unscaledTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
         public static float timeSinceLevelLoad => time - Scene.levelLoadTime;
         public static int frameCount { get; internal set; }
         static float scale = 1f;
@@ -138,7 +127,6 @@ namespace UnityEngine
         public static event Action<string> logged;
         public static void Log(object message) => logged?.Invoke(message?.ToString());
         public static void LogError(object message) => logged?.Invoke("error: " + message);
-        public static void LogWarning(object message) => logged?.Invoke("warning: " + message);
         public static void LogException(Exception e) { Scene.errors.Add(e); logged?.Invoke("exception: " + e); }
     }
 
@@ -154,7 +142,6 @@ namespace UnityEngine
         public static bool HasKey(string key) => store.ContainsKey(key);
         public static void DeleteKey(string key) => store.Remove(key);
         public static void DeleteAll() => store.Clear();
-        public static void Save() { }
     }
 
     public static class Application
@@ -186,18 +173,14 @@ namespace UnityEngine
         public int tapCount;
     }
 
-    public enum KeyCode { None = 0, Escape = 27, Space = 32, D = 100 }
-
     public static class Input
     {
         internal static Touch[] currentTouches = new Touch[0];
         internal static readonly HashSet<string> keysDown = new HashSet<string>();
         public static Touch[] touches => (Touch[])currentTouches.Clone();
         public static int touchCount => currentTouches.Length;
-        public static Touch GetTouch(int i) => currentTouches[i];
         public static bool simulateMouseWithTouches = true;
         public static bool GetKeyDown(string name) => keysDown.Contains(name);
-        public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key.ToString().ToLowerInvariant());
     }
 
     // The player loop and the scene list. Internal: the host drives it through Host.
@@ -233,7 +216,7 @@ namespace UnityEngine
         }
 
         // Calls a message by its exact name; an IEnumerator result runs as a coroutine.
-        internal static object Send(MonoBehaviour mb, string name, object arg = null, bool wantCoroutine = false)
+        internal static object Send(MonoBehaviour mb, string name, object arg = null)
         {
             MethodInfo m = Method(mb.GetType(), name);
             if (m == null) return null;
@@ -257,7 +240,6 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             Time.frameCount++;
-            Time.unscaledDeltaTime = dt;
             Time.unscaledTime += dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
@@ -302,7 +284,7 @@ namespace UnityEngine
             {
                 op.framesLeft--;
                 op.progress = Math.Min(0.9f, op.progress + 0.3f);
-                if (op.framesLeft <= 0 && op.allowSceneActivation)
+                if (op.framesLeft <= 0)
                 {
                     asyncLoads.Remove((op, index));
                     pendingLoad = index;
