@@ -117,7 +117,7 @@ namespace Facebook
 
     public delegate void InitDelegate();
 
-    public enum HttpMethod { GET, POST, DELETE }
+    public enum HttpMethod { GET, POST }
 
     /// <summary>What FB forwards to: one implementation per platform.</summary>
     public interface IFacebook
@@ -133,7 +133,7 @@ namespace Facebook
                         int? maxRecipients, string data, string title, FacebookDelegate callback);
     }
 
-    public enum IfNotExist { AddNew, ReturnNull }
+    public enum IfNotExist { AddNew }
 
     /// <summary>Finds the SDK's components on one GameObject kept across scene loads.</summary>
     public static class FBComponentFactory
@@ -149,12 +149,11 @@ namespace Facebook
         {
             if (facebookGameObject == null)
             {
-                if (ifNotExist == IfNotExist.ReturnNull) return null;
                 facebookGameObject = new GameObject("UnityFacebookSDKPlugin");
                 UnityEngine.Object.DontDestroyOnLoad(facebookGameObject);
             }
             T component = facebookGameObject.GetComponent<T>();
-            if (component == null && ifNotExist == IfNotExist.AddNew)
+            if (component == null)
                 component = facebookGameObject.AddComponent<T>();
             return component;
         }

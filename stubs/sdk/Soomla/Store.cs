@@ -107,8 +107,6 @@ namespace Soomla.Store
         {
             return categories.Find(c => c.GoodItemIds.Contains(goodItemId));
         }
-
-        internal static IEnumerable<VirtualItem> AllItems => itemsById.Values;
     }
 
     public static class StoreInventory
@@ -182,7 +180,7 @@ namespace Soomla.Store
         }
 
         /// <summary>Equips an owned equippable good; with the CATEGORY model the other goods of its
-        /// category are unequipped, with GLOBAL every other equippable good.</summary>
+        /// category are unequipped.</summary>
         public static void EquipVirtualGood(string itemId)
         {
             EquippableVG good = StoreInfo.GetItemByItemId(itemId) as EquippableVG;
@@ -195,11 +193,6 @@ namespace Soomla.Store
                 if (category != null)
                     foreach (string otherId in category.GoodItemIds)
                         if (otherId != itemId) SetEquipped(otherId, false);
-            }
-            else if (good.Equipping == EquippableVG.EquippingModel.GLOBAL)
-            {
-                foreach (VirtualItem other in StoreInfo.AllItems)
-                    if (other is EquippableVG && other.ItemId != itemId) SetEquipped(other.ItemId, false);
             }
             SetEquipped(itemId, true);
         }

@@ -77,9 +77,8 @@ namespace Soomla.Store
     /// <summary>A good owned at most once (balance 0 or 1) that can be equipped.</summary>
     public class EquippableVG : VirtualGood
     {
-        /// <summary>What equipping this good unequips: nothing (LOCAL), the other goods of its
-        /// category (CATEGORY), or every other equippable good (GLOBAL).</summary>
-        public enum EquippingModel { LOCAL, CATEGORY, GLOBAL }
+        /// <summary>What equipping this good unequips: the other goods of its category (CATEGORY).</summary>
+        public enum EquippingModel { CATEGORY }
 
         public EquippingModel Equipping;
 
