@@ -58,7 +58,7 @@ namespace UnityEngine
 
         static GameObject CopyTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
         {
-            var copy = new GameObject(source.name) { tag = source.tag, layer = source.layer };
+            var copy = new GameObject(source.name) { tag = source.tag };
             copy.activeSelf = source.activeSelf;
             map[source] = copy;
             foreach (Component c in source.components)
@@ -89,8 +89,8 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (skip.Contains(f.Name) || f.IsInitOnly) continue;
-                    // A script copies what Unity serializes: public fields and [SerializeField] ones.
-                    if (script && t.Assembly != typeof(Object).Assembly && (f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField)))))
+                    // A script copies what Unity serializes: its public fields.
+                    if (script && t.Assembly != typeof(Object).Assembly && (f.IsNotSerialized || !f.IsPublic))
                         continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
@@ -111,9 +111,6 @@ namespace UnityEngine
             return value;
         }
     }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SerializeField : Attribute { }
 
     public class Component : Object
     {
@@ -154,7 +151,6 @@ namespace UnityEngine
         internal bool prefab;
         public Transform transform { get; private set; }
         public string tag = "Untagged";
-        public int layer;
         public bool activeSelf { get; internal set; } = true;
         public GameObject gameObject => this;
 
@@ -406,7 +402,6 @@ namespace UnityEngine
 
         public void Translate(Vector3 v, Space space = Space.Self) =>
             position += space == Space.World ? v : rotation * v;
-        public void Translate(float x, float y, float z, Space space = Space.Self) => Translate(new Vector3(x, y, z), space);
 
         public void Rotate(float x, float y, float z, Space space = Space.Self)
         {
@@ -415,7 +410,6 @@ namespace UnityEngine
             else if (space == Space.Self) localRotation = localRotationValue * Quaternion.Euler(x, y, z);
             else rotation = Quaternion.Euler(x, y, z) * rotation;
         }
-        public void Rotate(Vector3 e, Space space = Space.Self) => Rotate(e.x, e.y, e.z, space);
     }
 
     public class RectTransform : Transform

@@ -216,10 +216,10 @@ namespace UnityEngine
         }
 
         // Calls a message by its exact name; an IEnumerator result runs as a coroutine.
-        internal static object Send(MonoBehaviour mb, string name, object arg = null)
+        internal static void Send(MonoBehaviour mb, string name, object arg = null)
         {
             MethodInfo m = Method(mb.GetType(), name);
-            if (m == null) return null;
+            if (m == null) return;
             object result;
             try
             {
@@ -228,10 +228,9 @@ namespace UnityEngine
             catch (TargetInvocationException e)
             {
                 Debug.LogException(e.InnerException);
-                return null;
+                return;
             }
-            if (result is IEnumerator routine && !mb.destroyed) return mb.StartCoroutine(routine);
-            return null;
+            if (result is IEnumerator routine && !mb.destroyed) mb.StartCoroutine(routine);
         }
 
         static List<MonoBehaviour> Live() => objects.Where(g => !g.destroyed && g.activeInHierarchy)
