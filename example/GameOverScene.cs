@@ -39,6 +39,7 @@ public static partial class Scenes
         Ui<Text>("myDream_text", GameOverPanel).gameObject.AddComponent<myDreamText>();
         Ui<Text>("score_text", GameOverPanel).gameObject.AddComponent<score>();
         Ui<Text>("highScore_text", GameOverPanel).gameObject.AddComponent<highScore>();
+        Ui<Text>("canisterCount_text", GameOverPanel).gameObject.AddComponent<UI_canisterCount_script>();
 
         var ads = Ads = Obj("ads").AddComponent<showAds>();
         ads.gameObject.AddComponent<AudioSource>();
@@ -46,8 +47,9 @@ public static partial class Scenes
         ads.menuMusicObj = MenuMusic;
         ads.buySound = Clip("buy");
         ads.closeSound = Clip("close");
-        ads.getDiamondsButton = Button("getDiamonds_button", MainMenuPanel, ads.playRewardedVideo, false).gameObject;
-        ads.getRandomButton = Button("getRandom_button", MainMenuPanel, ads.playRewardedVideo, false).gameObject;
+        // Each reward button plays the video and hides itself.
+        ads.getDiamondsButton = Button("getDiamonds_button", MainMenuPanel, () => { ads.playRewardedVideo(); ads.getDiamondsButton.SetActive(false); }, false).gameObject;
+        ads.getRandomButton = Button("getRandom_button", MainMenuPanel, () => { ads.playRewardedVideo(); ads.getRandomButton.SetActive(false); }, false).gameObject;
         ads.twoDiamondsReward = Obj("twoDiamonds_reward", MenuCanvas, active: false);
         ads.oneDiamondReward = Obj("oneDiamond_reward", MenuCanvas, active: false);
         ads.oneGorillaReward = Obj("oneGorilla_reward", MenuCanvas, active: false);

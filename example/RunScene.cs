@@ -152,7 +152,7 @@ public static partial class Scenes
         tut.docBubble = Bubble("doc_bubble", canvas, tut, tut.docComplete);
 
         var steps = Obj("footSteps");
-        steps.AddComponent<AudioSource>();
+        steps.AddComponent<AudioSource>().clip = Clip("footSteps");
         var foot = steps.AddComponent<footSteps>();
         foot.nastasiaBubble = tut.nastasiaBubble;
         foot.nastasiaGorillaBubble = tut.nastasiaGorillaBubble;
@@ -283,10 +283,15 @@ public static partial class Scenes
 /// <summary>
 /// The host's part for the runner's missing animator controller: after the scripts' Update it
 /// plays the state that the parameters they set call for (crash and catch hold; jump, double jump,
-/// slide, side steps and the zipline play once, then the runner runs again).
+/// slide, side steps and the zipline play once, then the runner runs again). The gorilla form's
+/// triggers are consumed as they play their states; its clips play once, then the gorilla runs on.
 /// </summary>
 public class RunnerStates : MonoBehaviour
 {
+    static readonly string[,] gorillaStates = {
+        { "gorillaJumpCond", "gorillaJump" }, { "gorillaDoubleJumpCond", "gorillaDoubleJump" },
+        { "gorillaLeftCond", "gorillaLeft" }, { "gorillaRightCond", "gorillaRight" },
+        { "gorillaRunCond", "gorillaRun" }, { "gorillaOverCond", "Run" } };
     Animator anim;
 
     void Start() { anim = GetComponent<Animator>(); anim.Play("Run"); }
@@ -297,20 +302,24 @@ public class RunnerStates : MonoBehaviour
         var now = anim.GetCurrentAnimatorStateInfo(0);
         // The zipline ride lasts ten seconds, every other clip one.
         if (!now.IsName("Zipline")) anim.stateLength = 1;
+        int g = Enumerable.Range(0, gorillaStates.GetLength(0)).FirstOrDefault(i => anim.GetBool(gorillaStates[i, 0]), -1);
+        string run = Enumerable.Range(0, 5).Any(i => now.IsName(gorillaStates[i, 1])) ? "gorillaRun" : "Run";
         string to =
             anim.GetBool("CrashCond") ? "Crash" :
             anim.GetBool("CatchCond") ? "Catch" :
             anim.GetBool("docCatchCond") ? "DocCatch" :
             anim.GetInteger("ZiplineCond") == 1 ? "Zipline" :
+            g >= 0 ? gorillaStates[g, 1] :
             now.IsName("Jump") && anim.GetBool("DoubleJumpCond") ? "DoubleJump" :
             anim.GetInteger("SlideCond") == 1 ? "Slide" :
             anim.GetInteger("JumpCond") == 1 && !now.IsName("DoubleJump") ? "Jump" :
             now.IsName("Run") && anim.GetBool("RightCond") ? "Right" :
             now.IsName("Run") && anim.GetBool("LeftCond") ? "Left" :
-            now.normalizedTime >= 0.9f ? "Run" : null;
+            now.normalizedTime >= 0.9f ? run : null;
+        if (g >= 0 && to == gorillaStates[g, 1]) anim.ResetTrigger(gorillaStates[g, 0]);
         if (to == null || now.IsName(to)) return;
         if (to == "Zipline") anim.stateLength = 10;
         // A clip that has played out fades into running over what is left of it, within its length.
-        anim.CrossFade(to, to == "Run" ? Mathf.Clamp(1 - now.normalizedTime, 0, 0.1f) : to == "Zipline" ? 0 : 0.1f);
+        anim.CrossFade(to, to == run ? Mathf.Clamp(1 - now.normalizedTime, 0, 0.1f) : to == "Zipline" ? 0 : 0.1f);
     }
 }

@@ -78,6 +78,7 @@ public static partial class Scenes
         BuildMenuPlay();
         BuildShop();
         BuildGameOver();
+        BuildCounters();
         BuildTouchMenu();
     }
 

@@ -28,12 +28,12 @@ public static partial class Scenes
             SquadSkins[i].AddComponent<squad>();
             Host.Prefab(SquadSkins[i]);
         }
-        BuildCounters();
         BuildShopPanel();
         BuildPawnShop();
     }
 
-    // The balances the menu counts toward; their labels sit in the shop and the pawn shop.
+    // The balances the menu counts toward; their labels sit in the shop, the pawn shop and the
+    // game-over panel. Built after the game-over part, so the canister count sees its panel shown.
     static void BuildCounters()
     {
         var coins = Obj("coinCount");

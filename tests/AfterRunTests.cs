@@ -118,6 +118,7 @@ public class AfterRunTests : GameTest
         Chartboost.didCompleteRewardedVideo += (l, r) => pausedDuring = !music.isPlaying;
         int diamonds = Balance("diamond_currency_ID");
         Click("getDiamonds_button");
+        Assert.False(Scenes.Ads.getDiamondsButton.activeSelf);
         Assert.True(pausedDuring && music.isPlaying);
         Assert.Equal(diamonds + 2, Balance("diamond_currency_ID"));
         Assert.True(Scenes.Ads.twoDiamondsReward.activeSelf);
@@ -127,6 +128,7 @@ public class AfterRunTests : GameTest
         Host.Step();
         Click("getRandom_button");
         var ads = Scenes.Ads;
+        Assert.False(ads.getDiamondsButton.activeSelf || ads.getRandomButton.activeSelf);
         Assert.Single(new[] { ads.oneDiamondReward, ads.oneGorillaReward, ads.eightyGoldReward }, r => r.activeSelf);
         Assert.True(Balance("gorilla") == 1 || Balance("coin_currency_ID") == 80 || Balance("diamond_currency_ID") == diamonds + 3);
         Assert.Equal(new[] { "buy", "close", "buy", "close" }, Host.OneShots(ads.GetComponent<AudioSource>()).Select(c => c.name));
@@ -233,6 +235,25 @@ public class AfterRunTests : GameTest
         Assert.All(banners, b => Assert.NotNull(b.Find("mePic_image").GetComponent<Image>().sprite));
         Assert.Equal(("1", "1200", "Local"), (Text("meNumber"), Text("meScore"), Text("meName")));
         Assert.True(Scenes.Social.mePicObj.activeSelf);
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void ASignedInPlayerWithNoServerEntryIsPostedAndListedInTheNextQuery()
+    {
+        GameOver(10);
+        Scenes.Social.fbLogin();
+        IOSFacebook.Scores["2"] = new IOSFacebook.GraphScore { UserId = "2", Name = "Bea Friend", Score = 640 };
+        IOSFacebook.Scores["3"] = new IOSFacebook.GraphScore { UserId = "3", Name = "Cy Friend", Score = 275 };
+        PlayerPrefs.SetInt("highScoreFriends", 420);
+        Click("gameOverBack_button");
+        Click("friends_button");
+        Assert.Equal(420, IOSFacebook.Scores[IOSFacebook.LocalUserId].Score);
+
+        Click("friendsClose_button");
+        Click("friends_button");
+        Host.Step();
+        Assert.Equal(("2", "420", "Local"), (Text("meNumber"), Text("meScore"), Text("meName")));
         Assert.Empty(Host.Errors);
     }
 

@@ -195,6 +195,26 @@ public class RunTests : GameTest
     }
 
     [Fact]
+    public void TheGorillaJumpsAndDoubleJumpsSpendingTheCreamSodaThenRunsOn()
+    {
+        StartRun();
+        StoreInventory.GiveItem("gorilla", 1);
+        Scenes.Taps(2);
+        Host.Run(0.2f);
+        Assert.True(In("gorillaRun"));
+        Scenes.Swipe(Vector3.up);
+        Host.Run(0.2f);
+        Assert.True(In("gorillaJump"));
+        Scenes.Swipe(Vector3.up);
+        Host.Run(0.2f);
+        Assert.True(In("gorillaDoubleJump"));
+        Assert.Equal(0, Al.creamSodaCount);
+        Host.Run(1);
+        Assert.True(In("gorillaRun"));
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
     public void TheNurseShowsHerBubbleWarnsAndCatchesTheRunner()
     {
         var runner = StartRun(tutorials.Take(4).ToArray());

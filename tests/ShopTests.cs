@@ -131,6 +131,15 @@ public class ShopTests : GameTest
         Host.Build(() => Scenes.BuildKeepGoingCounters(Scenes.Obj("keepGoing_panel")));
         Host.Step();
         Assert.Equal(("6", "4"), (TextOf("keepGoing_diamondCount"), TextOf("keepGoing_diamondAmount")));
+
+        // A run ends with 40: the game-over panel's label counts up from the 20 before it.
+        PlayerPrefs.SetInt("Canisters", 40);
+        PlayerPrefs.SetInt("gameOver", 1);
+        Launch();
+        Host.Run(1f);
+        Assert.InRange(int.Parse(TextOf("canisterCount_text")), 25, 35);
+        Host.Run(1.1f);
+        Assert.Equal("40", TextOf("canisterCount_text"));
         Assert.Empty(Host.Errors);
     }
 

@@ -179,6 +179,7 @@ public class social : MonoBehaviour
 
             scores = new List<object> ();
             List<object> listResult = Util.DeserializeScores (result.Text);
+            bool meOnServer = false;
 
             foreach (object obj in listResult) {
 
@@ -204,10 +205,18 @@ public class social : MonoBehaviour
                     entry ["score"] = serverScore.ToString ();
                     PlayerPrefs.SetInt("highScoreFriends" , serverScore);
                     setScore();
+                    meOnServer = true;
 
                 }
 
                 scores.Add (entry);
+
+            }
+
+            // A player with no entry on the server yet posts the saved best, so the next query lists them.
+            if (!meOnServer && PlayerPrefs.HasKey("highScoreFriends")) {
+
+                setScore();
 
             }
 
@@ -245,6 +254,7 @@ public class social : MonoBehaviour
 
             scores = new List<object> ();
             List<object> listResult = Util.DeserializeScores (result.Text);
+            bool meOnServer = false;
 
             foreach (object obj in listResult) {
 
@@ -267,10 +277,18 @@ public class social : MonoBehaviour
                     entry ["score"] = serverScore.ToString ();
                     PlayerPrefs.SetInt("highScoreFriends" , serverScore);
                     setScore();
+                    meOnServer = true;
 
                 }
 
                 scores.Add (entry);
+
+            }
+
+            // A player with no entry on the server yet posts the saved best, so the next query lists them.
+            if (!meOnServer && PlayerPrefs.HasKey("highScoreFriends")) {
+
+                setScore();
 
             }
 
