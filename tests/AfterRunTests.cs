@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using ChartboostSDK;
 using Facebook;
 using Soomla.Store;
@@ -42,6 +44,36 @@ public class AfterRunTests : GameTest
         return "http://127.0.0.1:" + port + "/";
     }
 
+    /// <summary>A leaderboard host on this machine that answers its one request after the delay.</summary>
+    static string SlowHost(int delayMs)
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        new Thread(() =>
+        {
+            using (TcpClient client = l.AcceptTcpClient())
+            using (var reader = new StreamReader(client.GetStream()))
+            {
+                while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+                Thread.Sleep(delayMs);
+                client.GetStream().Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok"));
+            }
+            l.Stop();
+        }) { IsBackground = true }.Start();
+        return "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port + "/";
+    }
+
+    /// <summary>Frames until the condition holds; false after the given real milliseconds.</summary>
+    static bool Within(Func<bool> done, int ms)
+    {
+        for (var clock = System.Diagnostics.Stopwatch.StartNew(); clock.ElapsedMilliseconds < ms; Thread.Sleep(10))
+        {
+            if (done()) return true;
+            Host.Step();
+        }
+        return done();
+    }
+
     [Fact]
     public void GameOverScreenShowsTheRunAndSendsANewBestUnderTheStoredName()
     {
@@ -68,11 +100,16 @@ public class AfterRunTests : GameTest
     {
         Scenes.LeaderboardUrl = ClosedPort();
         GameOver(50);
-        Assert.False(Scenes.GameOverCheck.namePanel.activeSelf);
+        Assert.False(Within(() => Scenes.GameOverCheck.namePanel.activeSelf, 500));
 
-        Scenes.LeaderboardUrl = null;
+        // A host slow to answer holds up no frame; the prompt opens once it answers.
+        Scenes.LeaderboardUrl = SlowHost(3000);
+        var clock = System.Diagnostics.Stopwatch.StartNew();
         GameOver(60);
-        Assert.True(Scenes.GameOverCheck.namePanel.activeSelf);
+        Assert.InRange(clock.ElapsedMilliseconds, 0, 2000);
+        Assert.True(Scenes.GameOverPanel.activeSelf);
+        Assert.False(Scenes.GameOverCheck.namePanel.activeSelf);
+        Assert.True(Within(() => Scenes.GameOverCheck.namePanel.activeSelf, 10000));
         Scenes.GameOverCheck.nameText.text = "Zed";
         Click("nameOk_button");
         Assert.Equal("Zed", PlayerPrefs.GetString("name"));
@@ -116,6 +153,13 @@ public class AfterRunTests : GameTest
         var music = Scenes.MenuMusic.GetComponent<AudioSource>();
         bool pausedDuring = false;
         Chartboost.didCompleteRewardedVideo += (l, r) => pausedDuring = !music.isPlaying;
+        // An interstitial video meanwhile leaves the music playing and the diamond video its pay.
+        Chartboost.InterstitialIsVideo = true;
+        Chartboost.cacheInterstitial(CBLocation.HomeScreen);
+        Host.Run(7);
+        Scenes.Ads.Ad();
+        Assert.Equal(1, Closes());
+        Assert.True(music.isPlaying);
         int diamonds = Balance("diamond_currency_ID");
         Click("getDiamonds_button");
         Assert.False(Scenes.Ads.getDiamondsButton.activeSelf);
@@ -131,7 +175,7 @@ public class AfterRunTests : GameTest
         Assert.False(ads.getDiamondsButton.activeSelf || ads.getRandomButton.activeSelf);
         Assert.Single(new[] { ads.oneDiamondReward, ads.oneGorillaReward, ads.eightyGoldReward }, r => r.activeSelf);
         Assert.True(Balance("gorilla") == 1 || Balance("coin_currency_ID") == 80 || Balance("diamond_currency_ID") == diamonds + 3);
-        Assert.Equal(new[] { "buy", "close", "buy", "close" }, Host.OneShots(ads.GetComponent<AudioSource>()).Select(c => c.name));
+        Assert.Equal(new[] { "close", "buy", "close", "buy", "close" }, Host.OneShots(ads.GetComponent<AudioSource>()).Select(c => c.name));
         Assert.Empty(Host.Errors);
     }
 

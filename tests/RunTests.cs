@@ -195,6 +195,41 @@ public class RunTests : GameTest
     }
 
     [Fact]
+    public void ZiplinesPauseTheGorillaForWhatIsLeftAndATripleTapEndsItForGood()
+    {
+        StartRun();
+        StoreInventory.GiveItem("gorilla", 2);
+        var fill = GameObject.Find("runner").GetComponent<gorillaTimer>().timerCircle.GetComponent<Image>();
+        Assert.True(RunUntil(() => Active("zipline") != null, 120));
+        Scenes.Taps(2);
+        float used = -Time.time;
+        Host.Run(2);
+        used += Time.time;
+        Scenes.Contact(Active("zipline"));
+        Assert.False(Alfred_Control_Script.gorillaOn);
+        Assert.True(RunUntil(() => Alfred_Control_Script.gorillaOn, 10));
+        used -= Time.time;
+        // A second zipline while resumed leaves what was left of the 45 seconds.
+        Assert.True(RunUntil(() => Active("zipline") != null, 60));
+        used += Time.time;
+        Scenes.Contact(Active("zipline"));
+        Assert.True(RunUntil(() => Alfred_Control_Script.gorillaOn, 10));
+        Host.Step();
+        Assert.Equal(45 - used, fill.fillAmount * 45, 0.2f);
+
+        Host.Run(1);
+        Scenes.Taps(3);
+        Assert.False(Alfred_Control_Script.gorillaOn);
+        Scenes.Taps(2);
+        Assert.Equal(0, StoreInventory.GetItemBalance("gorilla"));
+        Host.Run(44.5f);
+        Assert.True(Alfred_Control_Script.gorillaOn);
+        Host.Run(1);
+        Assert.False(Alfred_Control_Script.gorillaOn);
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
     public void TheGorillaJumpsAndDoubleJumpsSpendingTheCreamSodaThenRunsOn()
     {
         StartRun();

@@ -240,10 +240,16 @@ public class TouchTests : GameTest
         Host.Run(10f / 17 * 8);
         Assert.Equal("zipline09", icon.texture.name);
         var anim = Scenes.Runner.GetComponent<Animator>();
+        // Held by a controller whose exit waits, the state runs on past its end on the last texture.
+        var states = Scenes.Runner.GetComponent<RunnerStates>();
+        states.enabled = false;
         Assert.True(RunUntil(() => anim.GetCurrentAnimatorStateInfo(0).normalizedTime > 0.95f, 5));
         Host.Step();
         Assert.Equal("zipline17", icon.texture.name);
+        Assert.True(RunUntil(() => anim.GetCurrentAnimatorStateInfo(0).normalizedTime > 1.1f, 2));
+        Assert.Equal("zipline17", icon.texture.name);
         Assert.True(anim.GetCurrentAnimatorStateInfo(0).IsName("Zipline"));
+        states.enabled = true;
         Assert.True(RunUntil(() => anim.GetCurrentAnimatorStateInfo(0).IsName("Run"), 2));
         Host.Step();
         Assert.False(icon.enabled);

@@ -473,6 +473,7 @@ public class Alfred_Control_Script : MonoBehaviour
                                                             doubleTap = true;
                                                             gorillaOff();
                                                             anim.SetTrigger("gorillaOverCond");
+                                                            gorillaPaused = false;
                                                         }
                                                     }
                                                 }
@@ -903,8 +904,9 @@ public class Alfred_Control_Script : MonoBehaviour
         gorillaTimerScript.powerUpsBg.SetActive(false);
         gorillaTimerScript.gorillaIcon.SetActive(false);
         GetComponent<AudioSource>().PlayOneShot(gorillaEnd, 1.25f);
-        // Remaining seconds; gorillaUpdate only uses this when gorillaPaused is set.
-        gorillaPauseTime = 45f - (Time.time - gorillaTime);
+        // Remaining seconds, taken from what was left after a resume; gorillaUpdate only uses this
+        // when gorillaPaused is set.
+        gorillaPauseTime = (gorillaPaused ? gorillaPauseTime : 45f) - (Time.time - gorillaTime);
     }
 
     public virtual IEnumerator gorillaOffDelay()

@@ -5,6 +5,7 @@ using System.Collections;
 [Serializable]
 public class Pill_Script : MonoBehaviour
 {
+    private bool respawning;//a respawn timer is running
 
     /// <summary>
     /// Any collider entering the trigger hides the pill; the layer or tag of other is not checked.
@@ -19,17 +20,22 @@ public class Pill_Script : MonoBehaviour
 
     void Update()// spins the pill
     {
-        // This starts a new coroutine every frame while hidden, so several 3 second timers overlap
-        // and the earliest one re-enables the pill.
-        if(!GetComponent<Renderer>().enabled)//if the pill model is off
+        // One 3 second timer at a time re-enables the pill.
+        if(!GetComponent<Renderer>().enabled && !respawning)//if the pill model is off
         StartCoroutine(enable());
 
         // 185 degrees per second, scaled by timeScale so spinning stops during tutorials.
         transform.Rotate(0, 185 * Time.deltaTime, 0);
     }
 
+    void OnDisable()//deactivating stops the timer; the next Update starts it again
+    {
+        respawning = false;
+    }
+
     IEnumerator enable()//turns the pill back on after 3 seconds
     {
+        respawning = true;
         // WaitForSeconds uses scaled time, so a paused tutorial also delays the respawn.
         if(gameObject.transform.childCount > 0)//if pill has a glowing child, turn that back on as well
         {
@@ -42,5 +48,6 @@ public class Pill_Script : MonoBehaviour
             yield return new WaitForSeconds(3.0f);//wait 3 seconds
             GetComponent<Renderer>().enabled = true;
         }
+        respawning = false;
     }
 }

@@ -62,10 +62,15 @@ public class UI_jumpIcon_script : MonoBehaviour
     {
         alfredZ = alfred.transform.position.z;
         alfredX = alfred.transform.position.x;
-        // With that boss inactive the icon keeps its last look and size.
+        // With that boss inactive the icon shows its normal look and size.
         if (nurse.activeSelf)
         {
             main();
+        }
+        else
+        {
+            GetComponent<GUITexture>().texture = defaultTexture;
+            myTrans.localScale = new Vector3(scaleOnRatio.x / widthHeightRatio, scaleOnRatio.y, 1);
         }
     }
 

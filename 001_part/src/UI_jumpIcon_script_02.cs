@@ -27,8 +27,12 @@ public class UI_jumpIcon_script_02 : MonoBehaviour {
 		alfredZ = alfred.transform.position.z;
 		alfredX = alfred.transform.position.x;
 		// The warning is only evaluated while the first boss in the spawner pool is active;
-		// otherwise the icon keeps its last state.
+		// otherwise the icon is back to its normal size with the marker hidden.
 		if(nurse.activeSelf) main();
+		else {
+			GetComponent<RectTransform>().sizeDelta = iconSize;
+			jumpDisabledIcon.SetActive(false);
+		}
 		// While gorillaOn is set, the icon is forced back to its original size and the blocked
 		// marker is hidden every frame.
 		if(Alfred_Control_Script.gorillaOn){

@@ -54,9 +54,17 @@ public class UI_slideIcon_script : UnityEngine.MonoBehaviour
         // compares against current values.
         alfredZ = alfred.transform.position.z;
         alfredX = alfred.transform.position.x;
-        // When the boss is inactive main is skipped, so whatever texture and scale were set last
-        // stay in place.
+        // When the boss is inactive main is skipped and the icon shows its normal texture, size
+        // and depth.
         if (doc.activeSelf) main();
+        else
+        {
+            this.GetComponent<UnityEngine.GUITexture>().texture = defaultTexture;
+            myTrans.localScale = new UnityEngine.Vector3(scaleOnRatio.x / widthHeightRatio, scaleOnRatio.y, 1);
+            UnityEngine.Vector3 position = transform.position;
+            position.z = 0;
+            transform.position = position;
+        }
     }
     public virtual void main()
     {

@@ -79,14 +79,15 @@ public class UI_ziplineIcon_script : UnityEngine.MonoBehaviour
         {
             ((UnityEngine.Behaviour)this.GetComponent<UnityEngine.GUITexture>()).enabled = true;
             // Once normalized time passes the next step boundary, the boundary moves one step and
-            // the next texture is shown; at most one step advances per frame.
-            if (!(this.clipTime < this.clipStepPos))
+            // the next texture is shown; at most one step advances per frame, and the last texture
+            // stays while the state runs on past its end.
+            if (!(this.clipTime < this.clipStepPos) && this.wheelCount < this.textures.length - 1)
             {
                 this.clipStepPos += this.clipStep;
                 this.wheelCount++;
                 UnityEngine.GUITexture iconTexture = this.GetComponent<UnityEngine.GUITexture>();
-                // wheelCount starts at 0 and climbs with each step; textures holds 17 entries,
-                // indices 0 to 16.
+                // wheelCount starts at 0 and climbs with each step to 16, the last index of the 17
+                // textures.
                 object nextTexture = this.textures[this.wheelCount];
                 if (!(nextTexture is UnityEngine.Texture)) nextTexture = Boo.Lang.Runtime.RuntimeServices.Coerce(nextTexture, typeof(UnityEngine.Texture));
                 iconTexture.texture = ((UnityEngine.Texture)nextTexture);

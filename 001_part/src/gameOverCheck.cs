@@ -46,10 +46,11 @@ public class gameOverCheck : UnityEngine.MonoBehaviour
 			// Cleared at once so reloading this scene does not show the game-over panel again.
 			UnityEngine.PlayerPrefs.SetInt("gameOver", 0);
 			// The name prompt only appears for players without a stored name and only when the
-			// leaderboard host answers.
+			// leaderboard host answers. The check runs off the main thread, so a slow or absent
+			// network does not hold up the scene.
 			if (!UnityEngine.PlayerPrefs.HasKey("name"))
 			{
-				CheckForInternet();
+				StartCoroutine(showNamePanel(System.Threading.Tasks.Task.Run(() => CheckForInternet())));
 			}
 			if (UnityEngine.PlayerPrefs.GetInt("randomCharOver") == 1)
 			{
@@ -140,6 +141,18 @@ public class gameOverCheck : UnityEngine.MonoBehaviour
 	}
 	
 	/// <summary>
+	/// Waits for the connectivity check frame by frame; the name panel opens only when the stream
+	/// was actually obtained.
+	/// </summary>
+	public virtual System.Collections.IEnumerator showNamePanel(System.Threading.Tasks.Task<bool> check)
+	{
+		while (!check.IsCompleted)
+			yield return null;
+		if (check.Result)
+			namePanel.SetActive(true);
+	}
+	
+	/// <summary>
 	/// Opening the stream is the connectivity test; any exception means offline and returns false.
 	/// </summary>
 	public virtual bool CheckForInternet()
@@ -162,12 +175,9 @@ public class gameOverCheck : UnityEngine.MonoBehaviour
 		{
 			if ((client != null))
 				((System.ComponentModel.Component) client).Dispose();
-			// The name panel is shown from finally, so it only opens when the stream was actually
-			// obtained.
 			if ((stream != null))
 			{
 				 
-				namePanel.SetActive(true);
 				stream.Dispose();
 			}
 		} 

@@ -61,8 +61,9 @@ public class pawnShop_sell_script : UnityEngine.MonoBehaviour
 			// Integer division already floors, so 13 / 5 is 2 before FloorToInt.
 			this.coinCount = UnityEngine.Mathf.FloorToInt(this.canisterCount / 5);
 			Soomla.Store.StoreInventory.GiveItem("coin_currency_ID", this.coinCount);
-			this.GetComponent<UnityEngine.AudioSource>().Play();
+			// pleasure() stops the source first, so the sale sound starts after it.
 			pleasure();
+			this.GetComponent<UnityEngine.AudioSource>().Play();
 		}
 		else
 		{

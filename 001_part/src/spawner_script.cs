@@ -727,7 +727,7 @@ public class spawner_script : MonoBehaviour {
 						obstacleSetRand_03.SetActive(true);
 						obstacleSetsAvailable.RemoveAt(obstacleSetsRandInt);
 						
-						if(furnitureX - randRange_01 - randRange_02 - randRange_03 - randRange_04 > (hallwayX - 56)) {
+						if(furnitureX - randRange_01 - randRange_02 - randRange_03 - randRange_04 > (hallwayX - 51)) {
 							canisterSpawn_03();
 						}
 					}

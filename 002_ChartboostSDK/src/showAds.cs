@@ -26,6 +26,7 @@ public class showAds : MonoBehaviour {
     public GameObject oneDiamondReward;
     public GameObject oneGorillaReward;
     public GameObject eightyGoldReward;
+    bool rewardedVideoShown;
 
     void Start() {
 
@@ -186,12 +187,15 @@ public class showAds : MonoBehaviour {
 
     public void playRewardedVideo () {
 
+        rewardedVideoShown = true;
         Chartboost.showRewardedVideo(CBLocation.HomeScreen);
 
     }
 
     void didDismissInterstitial ( CBLocation HomeScreen ) {
 
+        // Undoes the pause from willDisplayVideo when the interstitial was a video.
+        menuMusicObj.GetComponent<AudioSource>().UnPause();
         GetComponent<AudioSource>().PlayOneShot(closeSound , 0.55f);
 
     }
@@ -199,9 +203,15 @@ public class showAds : MonoBehaviour {
     void willDisplayVideo ( CBLocation HomeScreen ) {
 
         // Only a diamond-button video restarts the 12-hour wait and pays two diamonds. Any other
-        // video pays a random reward.
+        // rewarded video pays a random reward; an interstitial video changes neither.
         menuMusicObj.GetComponent<AudioSource>().Pause();
 
+        if (!rewardedVideoShown) {
+
+            return;
+
+        }
+        rewardedVideoShown = false;
         showDiamondBtnAllowed = true;
         if (changeTicks) {
 

@@ -128,9 +128,12 @@ public class social : MonoBehaviour
     /// </summary>
     private IEnumerator LoadPictureEnumerator(string url, LoadPictureCallback callback) {
 
-            WWW www = new WWW (url);
-            yield return www;
-            callback (www.texture);
+            using (WWW www = new WWW (url)) {
+
+                yield return www;
+                callback (www.texture);
+
+            }
 
     }
 

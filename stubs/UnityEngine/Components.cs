@@ -128,7 +128,7 @@ namespace UnityEngine
         public string text = "";
     }
 
-    public class WWW
+    public class WWW : IDisposable
     {
         readonly int frame = Time.frameCount;
         public string url { get; }
@@ -138,6 +138,7 @@ namespace UnityEngine
         public string text => "";
         // Nothing is downloaded: the picture is a blank texture of the usual profile size.
         public Texture2D texture => new Texture2D(128, 128) { name = url };
+        public void Dispose() { }
     }
 
     public struct AnimatorStateInfo

@@ -35,6 +35,9 @@ namespace ChartboostSDK
         /// set for the placement on the ad dashboard).</summary>
         public static int RewardedVideoReward = 1;
 
+        /// <summary>Whether the interstitials shown are videos, which raise willDisplayVideo.</summary>
+        public static bool InterstitialIsVideo;
+
         private static readonly HashSet<CBLocation> cachedInterstitials = new HashSet<CBLocation>();
         private static readonly HashSet<CBLocation> cachedRewardedVideos = new HashSet<CBLocation>();
 
@@ -47,7 +50,7 @@ namespace ChartboostSDK
         {
             Host.Resetting += () =>
             {
-                cachedInterstitials.Clear(); cachedRewardedVideos.Clear(); RewardedVideoReward = 1;
+                cachedInterstitials.Clear(); cachedRewardedVideos.Clear(); RewardedVideoReward = 1; InterstitialIsVideo = false;
                 didDismissInterstitial = null; willDisplayVideo = null; didCompleteRewardedVideo = null; didDismissRewardedVideo = null;
             };
         }
@@ -55,10 +58,12 @@ namespace ChartboostSDK
         public static void cacheInterstitial(CBLocation location) => cachedInterstitials.Add(location);
         public static bool hasInterstitial(CBLocation location) => cachedInterstitials.Contains(location);
 
-        /// <summary>Shows a ready interstitial: it leaves the cache, then is dismissed.</summary>
+        /// <summary>Shows a ready interstitial: it leaves the cache, then (a video first raising
+        /// willDisplayVideo) is dismissed.</summary>
         public static void showInterstitial(CBLocation location)
         {
             if (!cachedInterstitials.Remove(location)) return;
+            if (InterstitialIsVideo) willDisplayVideo?.Invoke(location);
             didDismissInterstitial?.Invoke(location);
         }
 
